@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LORVOFENPlayer : MonoBehaviour {
+
+	public PlayerState ps_state;
+}

@@ -1,0 +1,5 @@
+public enum PlayerState {
+	PS_STOP,
+	PS_STAND,
+	PS_JUMP
+}

@@ -1,0 +1,6 @@
+// Stand-in for the ad service, not the service: what to call when an ad ends.
+namespace UnityEngine.Advertisements {
+	public class ShowOptions {
+		public System.Action<ShowResult> resultCallback;
+	}
+}
