@@ -53,6 +53,7 @@ namespace UnityEngine {
 			return default (T);
 		}
 
+		// Searches inactive children too: the game labels buttons of panels that are still hidden.
 		public T GetComponentInChildren<T> () {
 			T found = GetComponent<T> ();
 			foreach (Transform child in transform) {
