@@ -17,13 +17,14 @@ namespace UnityEngine {
 
 		public static void step (float seconds) {
 			Time.deltaTime = seconds * Time.timeScale;
-			foreach (MonoBehaviour script in scripts ()) {
+			List<MonoBehaviour> frame = scripts ();
+			foreach (MonoBehaviour script in frame) {
 				if (!script.started && live (script)) {
 					script.started = true;
 					call (script, "Start", null);
 				}
 			}
-			foreach (MonoBehaviour script in scripts ()) {
+			foreach (MonoBehaviour script in frame) {
 				if (script.started && live (script)) {
 					call (script, "Update", null);
 				}
@@ -60,7 +61,7 @@ namespace UnityEngine {
 		}
 
 		private static bool live (MonoBehaviour script) {
-			return script.gameObject.activeInHierarchy && !script.gameObject.dropped () && !script.gameObject.gone;
+			return script.gameObject.activeInHierarchy && !script.gameObject.dropped ();
 		}
 
 		private static List<MonoBehaviour> scripts () {
