@@ -15,7 +15,7 @@ public class Goal : MonoBehaviour {
 				fan.SendMessage ("setupWave");
 			}
 			//play goal sound
-			LORVOFENAudio.instance.goadSound ();
+			LORVOFENAudio.instance.goalSound ();
 			//update game state 
 			GameManager.instance.gs_state = LORVOFENGameState.GS_GOAL;
 			GameManager.instance.onStop ();

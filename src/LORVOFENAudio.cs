@@ -44,7 +44,7 @@ public class LORVOFENAudio : MonoBehaviour {
 		playSound (kickoffClip);
 	}
 
-	public void goadSound(){
+	public void goalSound(){
 		playSound (goalClip);
 	}
 
