@@ -68,7 +68,7 @@ public class GameManager : LORVOFENGameManager {
 		case LORVOFENGameState.GS_SPLASH:
 			break;
 		case LORVOFENGameState.GS_LOAD_SCENE:
-			if (isSceenLoaded) {
+			if (isSceneLoaded) {
 				gs_state = gs_next;
 				// Teams are rebuilt only after the scene has loaded, so they bind to the new
 				// scene's players.

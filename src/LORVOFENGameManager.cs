@@ -10,7 +10,7 @@ public abstract class LORVOFENGameManager : MonoBehaviour {
 	public LORVOFENGameState gs_state = LORVOFENGameState.GS_LOAD_SCENE;
 	public LORVOFENGameState gs_pre;
 	public LORVOFENGameState gs_next = LORVOFENGameState.GS_MAIN_MENU;
-	public bool isSceenLoaded = false;
+	public bool isSceneLoaded = false;
 
 	void Start () {
 		LORVOFENStart ();
@@ -25,12 +25,12 @@ public abstract class LORVOFENGameManager : MonoBehaviour {
 	protected abstract void LORVOFENUpdate ();
 
 	public void SceneLoadNotify(Scene scene, LoadSceneMode mode){
-		isSceenLoaded = true;
+		isSceneLoaded = true;
 	}
 
 	public void loadScene(LORVOFENGameState next){
 		gs_next = next;
-		isSceenLoaded = false;
+		isSceneLoaded = false;
 		gs_state = LORVOFENGameState.GS_LOAD_SCENE;
 		SceneManager.LoadScene (SceneManager.GetActiveScene ().name);
 	}
