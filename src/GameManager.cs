@@ -35,11 +35,11 @@ public class GameManager : LORVOFENGameManager {
 	}
 
 	public void onClickPlayBtn1(){
-		team1.onClickBnt ();
+		team1.onClickBtn ();
 	}
 
 	public void onClickPlayBtn2(){
-		team2.onClickBnt ();
+		team2.onClickBtn ();
 	}
 
 	void Awake(){

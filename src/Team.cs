@@ -39,7 +39,7 @@ public class Team {
 		}
 	}
 
-	public void onClickBnt(){
+	public void onClickBtn(){
 		foreach (Ninja player in players) {
 			player.jump ();
 		}
