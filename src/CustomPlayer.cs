@@ -115,7 +115,7 @@ public class CustomPlayer : MonoBehaviour {
 		if (Profile.instance.curCoin() >= CHARACTER_PRICE) {
 			LORVOFENAudio.instance.unlock ();
 			Profile.instance.unlock (curIndex);
-			Profile.instance.ernCoin (-CHARACTER_PRICE);
+			Profile.instance.earnCoin (-CHARACTER_PRICE);
 			refreshUI ();
 		} else {
 			UIManager.instance.showNotEnoughCoinPanel ();

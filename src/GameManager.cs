@@ -133,7 +133,7 @@ public class GameManager : LORVOFENGameManager {
 					if(game_mode == LORVOFENConst.MODE_1P || game_mode == LORVOFENConst.MODE_2P){
 						if(t2Score > t1Score){
 							Profile.instance.winBot();
-							Profile.instance.ernCoin(10);
+							Profile.instance.earnCoin(10);
 							Profile.instance.increaseRankPoint();
 							int cntWin = Profile.instance.getWinBotNum();
 							// With the count at 5 or more and a multiple of 3, the prompt shows at

@@ -96,7 +96,7 @@ public class Profile : LORVOFENProfile {
 		return data.getInt (WIN_BOT_NUM);
 	}
 
-	public void ernCoin(int num){
+	public void earnCoin(int num){
 		// A negative num subtracts; nothing here stops the balance from going below zero.
 		int curCoin = this.curCoin ();
 		curCoin += num;

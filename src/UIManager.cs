@@ -238,7 +238,7 @@ public class UIManager : PLTUIManager {
 	/// </summary>
 	public void rewardComplete(){
 		int coin = CustomPlayer.REWARD_COIN;
-		Profile.instance.ernCoin (coin);
+		Profile.instance.earnCoin (coin);
 		playerPanel.SendMessage ("refreshUI");
 		rewardCompletePanel.SetActive (true);
 		string txt = "Congratulation !\n"

@@ -204,7 +204,7 @@ public class GameTests {
 		run ("click PlayerPanel/UnlockBtn");
 		Assert.Contains ("NotEnoughCoinPanel:", said ());
 		run ("click NotEnoughCoinPanel/CloseBtn");
-		Profile.instance.ernCoin (99);
+		Profile.instance.earnCoin (99);
 		run ("click PlayerPanel/UnlockBtn");
 		Assert.Equal (0, Profile.instance.curCoin ());
 		run ("click PlayerPanel/SelectBtn");

@@ -28,8 +28,8 @@ public class RulesTests {
 		Profile profile = Profile.instance;
 		profile.unlock (3);
 		Assert.True (profile.isUnlocked (3));
-		profile.ernCoin (5);
-		profile.ernCoin (-8);
+		profile.earnCoin (5);
+		profile.earnCoin (-8);
 		Assert.Equal (-3, profile.curCoin ());
 		int rank = profile.rankPoint;
 		profile.increaseRankPoint ();
