@@ -101,7 +101,7 @@ public class CustomPlayer : MonoBehaviour {
 	public void selectedPlayer(){
 //		update current player
 		LORVOFENAudio.instance.onClickBtn ();
-		Profile.instance.selectedPlayerIndex (curIndex);
+		Profile.instance.setSelectedPlayerIndex (curIndex);
 		refreshUI ();
 		LORVOFENLogger.Conso ("Selected Player:" + playerNames [curIndex]);
 		// Teams are rebuilt right away so the new selection is used.

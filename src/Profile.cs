@@ -78,7 +78,7 @@ public class Profile : LORVOFENProfile {
 		loadUnlock ();
 	}
 
-	public void selectedPlayerIndex(int index){
+	public void setSelectedPlayerIndex(int index){
 		data.setInt (SELECTED_PLAYER_INDEX, index);
 	}
 
