@@ -87,9 +87,7 @@ public class Profile : LORVOFENProfile {
 	}
 
 	public void winBot(){
-		int num = data.getInt (WIN_BOT_NUM);
-		num += 1;
-		data.setInt (WIN_BOT_NUM, num);
+		data.setInt (WIN_BOT_NUM, data.getInt (WIN_BOT_NUM) + 1);
 	}
 
 	public int getWinBotNum(){
@@ -98,9 +96,7 @@ public class Profile : LORVOFENProfile {
 
 	public void earnCoin(int num){
 		// A negative num subtracts; nothing here stops the balance from going below zero.
-		int curCoin = this.curCoin ();
-		curCoin += num;
-		data.setInt (USER_COIN, curCoin);
+		data.setInt (USER_COIN, curCoin () + num);
 	}
 
 	public int curCoin(){

@@ -237,8 +237,7 @@ public class UIManager : PLTUIManager {
 	/// panel before showing the total.
 	/// </summary>
 	public void rewardComplete(){
-		int coin = CustomPlayer.REWARD_COIN;
-		Profile.instance.earnCoin (coin);
+		Profile.instance.earnCoin (CustomPlayer.REWARD_COIN);
 		playerPanel.SendMessage ("refreshUI");
 		rewardCompletePanel.SetActive (true);
 		string txt = "Congratulation !\n"
