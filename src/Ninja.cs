@@ -75,7 +75,7 @@ public class Ninja : LORVOFENPlayer {
 		// The kick is tried before the stand check, so a tap in mid-air can still kick.
 		kick ();
 		if (ps_state == PlayerState.PS_STAND) {
-			affectBody.AddForce ((Vector2)affectBody.transform.up * JUMP_VAL);
+			affectBody.AddForce (affectBody.transform.up * JUMP_VAL);
 			ps_state = PlayerState.PS_JUMP;
 			if (mutex) {
 				LORVOFENAudio.instance.jumpSound ();
@@ -90,7 +90,7 @@ public class Ninja : LORVOFENPlayer {
 		if (!canKick) {
 			return;
 		}
-		shoe.AddForce ((Vector2)shoe.transform.right * KICK_VAL);
+		shoe.AddForce (shoe.transform.right * KICK_VAL);
 		canKick = false;
 	}
 

@@ -13,6 +13,10 @@ namespace UnityEngine {
 			this.z = z;
 		}
 
+		public static Vector3 operator * (Vector3 a, float d) {
+			return new Vector3 (a.x * d, a.y * d, a.z * d);
+		}
+
 		public static Vector3 MoveTowards (Vector3 current, Vector3 target, float maxDistanceDelta) {
 			float dx = target.x - current.x, dy = target.y - current.y, dz = target.z - current.z;
 			float distance = (float)Math.Sqrt (dx * dx + dy * dy + dz * dz);
