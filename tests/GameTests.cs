@@ -36,7 +36,7 @@ public class GameTests {
 	}
 
 	static void win (string goal) {
-		for (int i = 0; i < 3; i++) {
+		for (int i = 0; i < GameManager.MAX_SCORE; i++) {
 			run ("goal " + goal);
 			run ("wait 8");
 		}
@@ -197,14 +197,14 @@ public class GameTests {
 	public void theCharacterPanelBrowsesUnlocksAndSelects () {
 		run ("click MenuPanel/PlayerBtn");
 		Assert.Contains ("PreBtn[PreBtn](off)", said ());
-		for (int i = 0; i < 7; i++) {
+		for (int i = 0; i < CustomPlayer.MAX_PLAYER; i++) {
 			run ("click PlayerPanel/NextBtn");
 		}
 		Assert.Contains ("PlayerPanel/NextBtn is not interactable", said ());
 		run ("click PlayerPanel/UnlockBtn");
 		Assert.Contains ("NotEnoughCoinPanel:", said ());
 		run ("click NotEnoughCoinPanel/CloseBtn");
-		Profile.instance.earnCoin (99);
+		Profile.instance.earnCoin (CustomPlayer.CHARACTER_PRICE);
 		run ("click PlayerPanel/UnlockBtn");
 		Assert.Equal (0, Profile.instance.curCoin ());
 		run ("click PlayerPanel/SelectBtn");
