@@ -87,7 +87,7 @@ public class Profile : LORVOFENProfile {
 	}
 
 	public void winBot(){
-		data.setInt (WIN_BOT_NUM, data.getInt (WIN_BOT_NUM) + 1);
+		data.setInt (WIN_BOT_NUM, getWinBotNum () + 1);
 	}
 
 	public int getWinBotNum(){
